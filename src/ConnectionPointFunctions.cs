@@ -117,7 +117,7 @@ namespace VisioConverter
         public static bool IsCP(vdAttrib att)
         {
             if (String.IsNullOrEmpty(att.TagString)) { return false; }
-            if (att.TagString.Contains("CPpt"))
+            if (att.TagString.ToUpper().Contains("CPPT"))
             {
                 // This also records the value as the last found point, which stays until the next
                 // match or ResetLastCP.

@@ -14,6 +14,7 @@ namespace VisioConverter
     using VectorDraw.Render;
     using VectorDraw.Serialize;
     using Environment = System.Environment;
+    using PointOnSide = VisioConverter.DrawCableInfo.PointOnSide;
 
 
     /// <summary>

@@ -1392,7 +1392,8 @@ namespace VisioConverter
         public enum DatabaseEntryModes
         {
             SingleEntry,
-            MultiEntry
+            MultiEntry,
+            Manual
         }
         public enum CableEntryPositions
         {

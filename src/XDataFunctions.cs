@@ -53,7 +53,7 @@ namespace VisioConverter
             if (Ent.XProperties.Count != 0)
             {
                 // If a property with exactly this name exists, nothing is added or changed.
-                vdxp = Ent.XProperties.FindName("Db_Ref1");
+                vdxp = Ent.XProperties.FindName("DB_REF_1");
                 if (vdxp != null)
                 {
                     return;
@@ -319,10 +319,10 @@ namespace VisioConverter
 
             if (Ent.XProperties.Count != 0)
             {
-                vdxp = Ent.XProperties.FindName("Db_Ref1");
+                vdxp = Ent.XProperties.FindName("DB_REF_1");
                 if (vdxp != null)
                 {
-                    vdxp = Ent.XProperties.FindName("Db_Ref1");
+                    vdxp = Ent.XProperties.FindName("DB_REF_1");
                     if (vdxp == null)
                         return false;
                     (vdxp).PropValue = Value;
@@ -352,10 +352,10 @@ namespace VisioConverter
 
             if (Ent.XProperties.Count != 0)
             {
-                vdxp = Ent.XProperties.FindName("Db_Ref2");
+                vdxp = Ent.XProperties.FindName("DB_REF_2");
                 if (vdxp != null)
                 {
-                    vdxp = Ent.XProperties.FindName("Db_Ref2");
+                    vdxp = Ent.XProperties.FindName("DB_REF_2");
                     if (vdxp == null)
                         return false;
                     (vdxp).PropValue = Value;
@@ -379,10 +379,10 @@ namespace VisioConverter
 
             if (Ent.XProperties.Count != 0)
             {
-                vdxp = Ent.XProperties.FindName("Db_Ref3");
+                vdxp = Ent.XProperties.FindName("DB_REF_3");
                 if (vdxp != null)
                 {
-                    vdxp = Ent.XProperties.FindName("Db_Ref3");
+                    vdxp = Ent.XProperties.FindName("DB_REF_3");
                     if (vdxp == null)
                         return false;
                     (vdxp).PropValue = Value;
@@ -406,10 +406,10 @@ namespace VisioConverter
 
             if (Ent.XProperties.Count != 0)
             {
-                vdxp = Ent.XProperties.FindName("Db_Ref4");
+                vdxp = Ent.XProperties.FindName("DB_REF_4");
                 if (vdxp != null)
                 {
-                    vdxp = Ent.XProperties.FindName("Db_Ref4");
+                    vdxp = Ent.XProperties.FindName("DB_REF_4");
                     if (vdxp == null)
                         return false;
                     (vdxp).PropValue = Value;

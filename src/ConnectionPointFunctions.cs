@@ -68,7 +68,7 @@ namespace VisioConverter
             }
             foreach (vdFigure fig in selAll)
             {
-                vdInsert insert = (vdInsert)fig;
+                vdInsert insert = fig as vdInsert;
                 if (insert != null)
                 {
 
@@ -94,8 +94,8 @@ namespace VisioConverter
         {
             if (String.IsNullOrEmpty(att.TagString)) { return false; }
             // Only the first four characters are checked, ignoring case, so "cpin" also counts as
-            // an input.
-            if (att.TagString.Substring(0, 4).ToUpper() == "CPIN")
+            // an input. A shorter tag is not an input.
+            if (att.TagString.ToUpper().StartsWith("CPIN"))
             {
                 return true;
             }
@@ -106,7 +106,7 @@ namespace VisioConverter
         public static bool IsCPOut(vdAttrib att)
         {
             if (String.IsNullOrEmpty(att.TagString)) { return false; }
-            if (att.TagString.Substring(0, 4).ToUpper() == "CPOU")
+            if (att.TagString.ToUpper().StartsWith("CPOU"))
             {
                 return true;
             }
@@ -179,7 +179,7 @@ namespace VisioConverter
             String data1 = ParseInfoFromAttribute(att1.TextString, ConnectionPointFunctions.ConnectionPointDataParts.SignalType);
             String data2 = ParseInfoFromAttribute(att2.TextString, ConnectionPointFunctions.ConnectionPointDataParts.SignalType);
 
-            if (data1.CompareTo(data2) == 0) { return true; }
+            if (String.Compare(data1, data2) == 0) { return true; }
             else { return false; }
 
 
@@ -191,7 +191,7 @@ namespace VisioConverter
             String data1 = ParseInfoFromAttribute(att1.TextString, ConnectionPointFunctions.ConnectionPointDataParts.Conn);
             String data2 = ParseInfoFromAttribute(att2.TextString, ConnectionPointFunctions.ConnectionPointDataParts.Conn);
 
-            if (data1.CompareTo(data2) == 0) { return true; }
+            if (String.Compare(data1, data2) == 0) { return true; }
             else { return false; }
         }
 

@@ -159,10 +159,10 @@ namespace VisioConverter
                             else
                             {
                                 EndPoints.Add(Convert.ToInt32(tt[0]));
-                                // When the tooltip's source index is not below the last vertex
-                                // index, vertex 0 is used instead. For example, with 5 vertices an
-                                // index of 4 falls back to vertex 0.
-                                if (pline.VertexList.Count - 1 > Convert.ToInt32(tt[0]))
+                                // When the tooltip's source index is past the last vertex, vertex
+                                // 0 is used instead. For example, with 5 vertices an index of 5
+                                // falls back to vertex 0.
+                                if (pline.VertexList.Count - 1 >= Convert.ToInt32(tt[0]))
                                 {
                                     srcVert = (Vertex)pline.VertexList[Convert.ToInt32(tt[0])];
                                 }
@@ -576,12 +576,11 @@ namespace VisioConverter
                 {
                     String[] tt = xprop.PropValue.ToString().Split('|');
                     // The second pass matches against the second part of DstIndexSrcIndex. On a
-                    // match the ref parameter receives tt[0], and the value returned is tt[1],
-                    // which equals the index passed in.
+                    // match both the ref parameter and the value returned receive tt[0].
                     if (tt.Length != 1 && Convert.ToInt32(tt[1]) == index) //Found the destination end, now find the source.
                     {
                         index = Convert.ToInt32(tt[0]);
-                        return (Convert.ToInt32(tt[1]));
+                        return (Convert.ToInt32(tt[0]));
                         
                     }
                 }

@@ -470,9 +470,10 @@ namespace VisioConverter
                     this.ShowBubbles = true;
                     break;
                 case CableBubbleStyles.None:
+                    // Shift is zeroed first, so the twice-Shift minimum lets Width reach 0.
+                    this.Shift = 0;
                     this.Width = 0;
                     this.mHoffset = 0;
-                    this.Shift = 0;
                     this.Bulge = 0;
                     this.Height = 0;
                     this.YPointPosition = YpointPositions.Middle;

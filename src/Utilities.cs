@@ -160,9 +160,9 @@ namespace VisioConverter
                     // reads the text after the delimiter.
                     cableFromInsert.Elevation = cableFromInsert.Location.Substring(i + 1);
                     cableFromInsert.Location = cableFromInsert.Location.Substring(0, i);
-                    // Location is already cut to length i here, so this copies the shortened
-                    // location whole.
-                    cableFromInsert.OldLocation = cableFromInsert.Location.Substring(0, i);
+                    // The old location read from oLocation loses its elevation the same way.
+                    if ((cableFromInsert.OldLocation != null) && cableFromInsert.OldLocation.Contains(locDelim))
+                        cableFromInsert.OldLocation = cableFromInsert.OldLocation.Substring(0, cableFromInsert.OldLocation.LastIndexOf(locDelim));
                     cableFromInsert.OldQualifiedLocation = SafeGetAttributeValueFromTagString(ins, "ql_location");
                 }
             }
@@ -179,9 +179,9 @@ namespace VisioConverter
             }
             catch (Exception)
             {
-                // Any exception while reading the tag returns the tag name itself. A caller then
-                // gets the tag text in place of a value, never an exception.
-                return tag;
+                // Any exception while reading the tag, such as a missing attribute, returns an
+                // empty string, so a caller gets no value, never an exception.
+                return string.Empty;
             }
         }
 
@@ -252,6 +252,8 @@ namespace VisioConverter
                 // Deleted entities can still sit in the selection, so they are skipped.
                 if (cmpSelection[i].Deleted == false)
                 {
+                    // Each polyline starts with no cable number of its own.
+                    CableNumber = null;
 
                     string cabType = XDataFunctions.GetWCEntity_Type(cmpSelection[i]);
 
@@ -296,8 +298,7 @@ namespace VisioConverter
                                         cableobject = CreateCableObjectFromSD(SRCPdi, DestPdi, tempPL);
                                         cables.AddItem(cableobject);
 
-                                        // CableNumber holds whatever the last ClosedCable earlier
-                                        // in this loop read, or null if none has come before.
+                                        // A cable polyline reads no number, so this is null.
                                         cableobject.CableNumber = CableNumber;
 
                                     }

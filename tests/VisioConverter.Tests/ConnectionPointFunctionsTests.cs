@@ -65,6 +65,8 @@ namespace VisioConverter.Tests
             Assert.False(ConnectionPointFunctions.IsCPOut(Attribute("CPPT1", "")));
             Assert.False(ConnectionPointFunctions.IsCPIN(Attribute(null, "")));
             Assert.False(ConnectionPointFunctions.IsCPOut(Attribute("", "")));
+            Assert.False(ConnectionPointFunctions.IsCPIN(Attribute("CP", "")));
+            Assert.False(ConnectionPointFunctions.IsCPOut(Attribute("CPO", "")));
         }
 
         [Fact]
@@ -81,6 +83,10 @@ namespace VisioConverter.Tests
             Assert.True(ConnectionPointFunctions.IsConnectorTypeMatching(output, input));
             Assert.False(ConnectionPointFunctions.IsSignalTypeMatching(output, input));
             Assert.True(ConnectionPointFunctions.IsSignalTypeMatching(output, Attribute("CPPT3", "In~2|XLR|Video")));
+            // Text that is not connection-point data matches no type.
+            vdAttrib plain = Attribute("Note", "plain");
+            Assert.False(ConnectionPointFunctions.IsSignalTypeMatching(plain, output));
+            Assert.False(ConnectionPointFunctions.IsConnectorTypeMatching(plain, input));
         }
     }
 }

@@ -51,9 +51,9 @@ namespace VisioConverter.Tests
             DrawCableFunctions.SetXProps(doc, pline, "DstIndexSrcIndex1", "0|2");
             DrawCableFunctions.SetXProps(doc, pline, "SrcIndexDstIndex2", "1");
 
-            // From the destination end the other end comes back through the ref parameter.
+            // From the destination end the other end comes back, through the ref parameter too.
             int index = 2;
-            Assert.Equal(2, new DrawCableFunctions().GetOppositeIndex(pline, ref index));
+            Assert.Equal(0, new DrawCableFunctions().GetOppositeIndex(pline, ref index));
             Assert.Equal(0, index);
 
             index = 1;
@@ -134,6 +134,12 @@ namespace VisioConverter.Tests
             dci.DatabaseEntryMode = DatabaseEntryModes.MultiEntry;
             Assert.Equal(new[] { "srcOver", "dstOver" },
                 Texts(DrawCableFunctions.GetCableBubbleTexts(doc, pline, dci, GripsToInclude.Both)));
+
+            // A tooltip's source index may be the last vertex.
+            vdPolyline back = Drawing.AddPolyline(doc, 0, 0, 10, 5, 20, 0);
+            DrawCableFunctions.SetXProps(doc, back, "ToolTip1", "2|0");
+            Assert.Equal(new[] { "dstOver" },
+                Texts(DrawCableFunctions.GetCableBubbleTexts(doc, back, dci, GripsToInclude.StartGrip)));
         }
     }
 }

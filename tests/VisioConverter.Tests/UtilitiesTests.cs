@@ -16,7 +16,8 @@ namespace VisioConverter.Tests
         {
             vdDocument doc = new vdDocument();
             vdInsert ins = Drawing.AddDevice(doc, "EQUIPMENT", "open", 0, 0, "SysName", "CAM1", "Alias", "cam",
-                "MFR", "n/a", "MANUF", "Acme", "Location", "ROOM1-A-3", "EquipmentName", "Camera", "oSysName", "OLD", "ql_location", "Q1");
+                "MFR", "n/a", "MANUF", "Acme", "Location", "ROOM1-A-3", "EquipmentName", "Camera", "oSysName", "OLD", "ql_location", "Q1",
+                "oLocation", "ROOM0-B-2");
 
             Systems sys = util.GetSystemFromInsert(ins, doc);
 
@@ -33,7 +34,7 @@ namespace VisioConverter.Tests
             // The location splits at its last delimiter.
             Assert.Equal("ROOM1-A", sys.Location);
             Assert.Equal("3", sys.Elevation);
-            Assert.Equal("ROOM1-A", sys.OldLocation);
+            Assert.Equal("ROOM0-B", sys.OldLocation);
             Assert.Equal("Q1", sys.OldQualifiedLocation);
         }
 
@@ -41,16 +42,16 @@ namespace VisioConverter.Tests
         public void OpenDrawingWithoutLocationDelimiterOrTags()
         {
             vdDocument doc = new vdDocument();
-            vdInsert ins = Drawing.AddDevice(doc, "EQUIPMENT", "open", 0, 0, "Location", "ROOM2", "MFR", "Sony");
+            vdInsert ins = Drawing.AddDevice(doc, "EQUIPMENT", "open", 0, 0, "Location", "ROOM2", "MANUF", "Sony");
 
             Systems sys = util.GetSystemFromInsert(ins, doc);
 
             Assert.Equal("ROOM2", sys.Location);
             Assert.Null(sys.Elevation);
             Assert.Equal("Sony", sys.Manufacturer);
-            // A missing attribute reads as its tag.
-            Assert.Equal("oLocation", sys.OldLocation);
-            Assert.Equal("SysName", sys.Sysname);
+            // A missing attribute reads as empty, so a missing MFR falls back to MANUF.
+            Assert.Equal("", sys.OldLocation);
+            Assert.Equal("", sys.Sysname);
             Assert.Null(util.GetSystemFromInsert(Drawing.AddDevice(doc, null, "open", 0, 0), doc));
         }
 
@@ -94,8 +95,8 @@ namespace VisioConverter.Tests
             vdInsert ins = Drawing.AddDevice(new vdDocument(), null, null, 0, 0, "SysName", "CAM1");
 
             Assert.Equal("CAM1", util.SafeGetAttributeValueFromTagString(ins, "sysname"));
-            Assert.Equal("Missing", util.SafeGetAttributeValueFromTagString(ins, "Missing"));
-            Assert.Equal("Tag", util.SafeGetAttributeValueFromTagString(null, "Tag"));
+            Assert.Equal("", util.SafeGetAttributeValueFromTagString(ins, "Missing"));
+            Assert.Equal("", util.SafeGetAttributeValueFromTagString(null, "Tag"));
 
             Assert.True(util.SafeSetAttributeValue(ins, "SysName", "CAM2"));
             Assert.Equal("CAM2", util.SafeGetAttributeValueFromTagString(ins, "SysName"));
@@ -152,11 +153,18 @@ namespace VisioConverter.Tests
             XDataFunctions.SetWCXD(loose, "ClosedCable", null, null, null, null, null, null, null, null);
             Drawing.AddText(doc, "C-7", 9.8, 0.1);
             Drawing.AddPolyline(doc, 10, 0, 90, 0);
+            vdPolyline unnumbered = Drawing.AddPolyline(doc, 50, 10, 60, 10);
+            XDataFunctions.SetWCXD(unnumbered, "ClosedCable", null, null, null, null, null, null, null, null);
 
-            CableObject cable = util.GetCablesFromDrawingUnChecked(doc).Single();
+            CableObject[] cables = util.GetCablesFromDrawingUnChecked(doc).ToArray();
+            Assert.Equal(2, cables.Length);
+            CableObject cable = cables[0];
 
             Assert.Same(loose, cable.PolyLine);
             Assert.Equal("C-7", cable.CableNumber);
+            // A cable with no text near it takes no number from the one before.
+            Assert.Same(unnumbered, cables[1].PolyLine);
+            Assert.Null(cables[1].CableNumber);
             Assert.Equal("CAM1", cable.pdiSrc.Sys.Sysname);
             Assert.Equal("None", cable.pdiDst.Name);
             Assert.Null(cable.pdiDst.Sys);

@@ -66,14 +66,14 @@ namespace VisioConverter
         [System.Diagnostics.DebuggerNonUserCode, System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public System.Collections.Generic.IEnumerator<CableObject> GetEnumerator()
         {
-            // The cast boxes the list's struct enumerator; changing the list mid-enumeration makes
-            // the next MoveNext throw.
-            return (System.Collections.Generic.IEnumerator<CableObject>)list.GetEnumerator();
+            // The list's struct enumerator is boxed; changing the list mid-enumeration makes the
+            // next MoveNext throw.
+            return list.GetEnumerator();
         }
         [System.Diagnostics.DebuggerNonUserCode, System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
         {
-            return (System.Collections.IEnumerator)this.GetEnumerator();
+            return this.GetEnumerator();
         }
 
         [System.Diagnostics.DebuggerNonUserCode, System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -153,7 +153,7 @@ namespace VisioConverter
                                 // srcVert stays null and no search is made for this end.
                                 if (cbi.SrcYPointIndex <= pline.VertexList.Count - 1)
                                 {
-                                    srcVert = (Vertex)pline.VertexList[cbi.SrcYPointIndex];
+                                    srcVert = pline.VertexList[cbi.SrcYPointIndex];
                                 }
                             }
                             else
@@ -164,11 +164,11 @@ namespace VisioConverter
                                 // falls back to vertex 0.
                                 if (pline.VertexList.Count - 1 >= Convert.ToInt32(tt[0]))
                                 {
-                                    srcVert = (Vertex)pline.VertexList[Convert.ToInt32(tt[0])];
+                                    srcVert = pline.VertexList[Convert.ToInt32(tt[0])];
                                 }
                                 else
                                 {
-                                    srcVert = (Vertex)pline.VertexList[0];
+                                    srcVert = pline.VertexList[0];
                                 }
                             }
                         }
@@ -183,7 +183,7 @@ namespace VisioConverter
                                 if (!EndPoints.Contains(Convert.ToInt32(tt[1])))
                                 {
                                     EndPoints.Add(Convert.ToInt32(tt[0]));
-                                    srcVert = (Vertex)pline.VertexList[Convert.ToInt32(tt[0])];
+                                    srcVert = pline.VertexList[Convert.ToInt32(tt[0])];
                                     //Cable didn't previously exist, so we only want to add unique endings for ConnectedCables and old connected cables
                                 }
                             }
@@ -194,7 +194,7 @@ namespace VisioConverter
                                 if (!EndPoints.Contains(0))
                                 {
                                     EndPoints.Add(0);
-                                    srcVert = (Vertex)pline.VertexList[0];
+                                    srcVert = pline.VertexList[0];
                                 }
                             }
                         }
@@ -217,7 +217,7 @@ namespace VisioConverter
                                     EndPoints.Add(cbi.DestYPointIndex);
                                     if (cbi.DestYPointIndex <= pline.VertexList.Count - 1)
                                     {
-                                        dstVert = (Vertex)pline.VertexList[cbi.DestYPointIndex];
+                                        dstVert = pline.VertexList[cbi.DestYPointIndex];
                                     }
                                 }
                                 else
@@ -225,7 +225,7 @@ namespace VisioConverter
                                     EndPoints.Add(Convert.ToInt32(tt[1]));
                                     if (Convert.ToInt32(tt[1]) <= pline.VertexList.Count - 1)
                                     {
-                                        dstVert = (Vertex)pline.VertexList[Convert.ToInt32(tt[1])];
+                                        dstVert = pline.VertexList[Convert.ToInt32(tt[1])];
                                     }
                                 }
                             }
@@ -234,7 +234,7 @@ namespace VisioConverter
                                 EndPoints.Add(Convert.ToInt32(tt[1]));
                                 if (Convert.ToInt32(tt[1]) <= pline.VertexList.Count - 1)
                                 {
-                                    dstVert = (Vertex)pline.VertexList[Convert.ToInt32(tt[1])];
+                                    dstVert = pline.VertexList[Convert.ToInt32(tt[1])];
                                     //Cable didn't previously exist, so we only want to add unique endings for ConnectedCables and old connected cables
                                 }
                             }

@@ -325,7 +325,7 @@ namespace VisioConverter
                     vdxp = Ent.XProperties.FindName("DB_REF_1");
                     if (vdxp == null)
                         return false;
-                    (vdxp).PropValue = Value;
+                    vdxp.PropValue = Value;
                     // Update is called so the figure refreshes its state after the value change,
                     // before true is reported.
                     Ent.Update();
@@ -358,7 +358,7 @@ namespace VisioConverter
                     vdxp = Ent.XProperties.FindName("DB_REF_2");
                     if (vdxp == null)
                         return false;
-                    (vdxp).PropValue = Value;
+                    vdxp.PropValue = Value;
                     Ent.Update();
                     bRes = true;
                 }
@@ -385,7 +385,7 @@ namespace VisioConverter
                     vdxp = Ent.XProperties.FindName("DB_REF_3");
                     if (vdxp == null)
                         return false;
-                    (vdxp).PropValue = Value;
+                    vdxp.PropValue = Value;
                     Ent.Update();
                     bRes = true;
                 }
@@ -412,7 +412,7 @@ namespace VisioConverter
                     vdxp = Ent.XProperties.FindName("DB_REF_4");
                     if (vdxp == null)
                         return false;
-                    (vdxp).PropValue = Value;
+                    vdxp.PropValue = Value;
                     Ent.Update();
                     bRes = true;
                 }
@@ -474,7 +474,7 @@ namespace VisioConverter
                 {
                     vdxp = Ent.XProperties.FindName("WCSRC");
                     if (vdxp == null) vdxp = Ent.XProperties.Add("WCSRC");
-                    (vdxp).PropValue = Value;
+                    vdxp.PropValue = Value;
                     bRes = true;
                 }
                 else bRes = false;
@@ -499,7 +499,7 @@ namespace VisioConverter
                 {
                     vdxp = Ent.XProperties.FindName("WCDST");
                     if (vdxp == null) vdxp = Ent.XProperties.Add("WCDST");
-                    (vdxp).PropValue = Value;
+                    vdxp.PropValue = Value;
                     bRes = true;
                 }
                 else bRes = false;

@@ -173,9 +173,7 @@ namespace VisioConverter
         {
             try
             {
-                string retVal = ins.Attributes.FindTagName(tag).ValueString;
-                return retVal;
-                
+                return ins.Attributes.FindTagName(tag).ValueString;
             }
             catch (Exception)
             {
@@ -269,7 +267,6 @@ namespace VisioConverter
                         if (cabType.ToUpper() == "cable".ToUpper())
                         {
 
-                            string t1 = XDataFunctions.GetWCDB_REF_1(cmpSelection[i]);
                             tempPL = ((vdPolyline)(cmpSelection[i]));
 
                             foreach (VectorDraw.Professional.vdObjects.vdXProperty xprop in tempPL.XProperties)
@@ -316,7 +313,6 @@ namespace VisioConverter
                         {
 
 
-                            string t1 = XDataFunctions.GetWCDB_REF_1(cmpSelection[i]);
                             tempPL = ((vdPolyline)(cmpSelection[i]));
                             iniPntStart = tempPL.VertexList[0].VertexPoint;
                             iniPntEnd = tempPL.VertexList[tempPL.VertexList.Count - 1].VertexPoint;
@@ -331,13 +327,11 @@ namespace VisioConverter
 
 
 
-                            string tagNames = string.Empty;
                             // When DB_REF_4 is set, the cable number comes from the bubble text at
                             // the start grip. Otherwise it comes from loose text found near the
                             // polyline's first vertex.
                             if (!string.IsNullOrEmpty(tempTL1))
                             {
-                                System.Text.StringBuilder strVal = new System.Text.StringBuilder();
                                 vdPolyline temPl = ((vdPolyline)(cmpSelection[i]));
 
                                 dci = new DrawCableInfo(tempTL1);
@@ -355,7 +349,6 @@ namespace VisioConverter
                                     }
                                 }
 
-                                cableBubbleSelection = null;
                                 cableBubbleSelection = DrawCableFunctions.GetCableBubbleTexts(VD, temPl, dci, GripsToInclude.EndGrip);
                                 if (cableBubbleSelection.Count > 0)
                                 {
@@ -527,8 +520,7 @@ namespace VisioConverter
             cable.SRCPin = pdiSrc.Name;
             cable.SRCSys = pdiSrc.Sys != null ? pdiSrc.Sys.Sysname : "None";
             // The sheet is the drawing's file name without its directory.
-            String SheetName = Path.GetFileName(VD.FileName);
-            cable.Sheet = SheetName;
+            cable.Sheet = Path.GetFileName(VD.FileName);
             return cable;
         }
 

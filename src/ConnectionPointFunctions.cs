@@ -35,10 +35,10 @@ namespace VisioConverter
             vdFilterObject flt_CPOnly = new vdFilterObject();
             flt_CPOnly.LayOuts.AddItem(VD.ActiveLayOut.Name.ToString());
             flt_CPOnly.Types.AddItem("Attrib");
-            gPoint Pt;
+            gPoint pixelPt;
             // The point is converted to pixels so the box follows the screen pick size, then
             // converted back to view coordinates for selecting.
-            Pt = VD.World2PixelMatrix.Transform(pt);
+            pixelPt = VD.World2PixelMatrix.Transform(pt);
 
             if (selAll == null)
             {
@@ -47,18 +47,18 @@ namespace VisioConverter
             // The named selection is reused between calls, so it is emptied first to keep earlier
             // picks out of the result.
             selAll.RemoveAll();
-            gPoints marea = new gPoints();
+            gPoints pickArea = new gPoints();
             Int32 pickZone = VD.ActiveLayOut.Render.GlobalProperties.PickSize;
 
             // The pick box is PickSize pixels wide and centred on the point. For example, PickSize
             // 10 at pixel (200,150) gives corners (195,145) and (205,155). Integer halving makes
             // an odd size one pixel smaller.
-            Point p1 = new Point((int)Pt.x - (pickZone / 2),(int)Pt.y - (pickZone /2));
-            Point p2 = new Point((int)Pt.x + (pickZone / 2),(int)Pt.y + (pickZone / 2));
-            marea.Add(VD.ActiveLayOut.Render.Pixel2View(p1));
-            marea.Add(VD.ActiveLayOut.Render.Pixel2View(p2));
+            Point p1 = new Point((int)pixelPt.x - (pickZone / 2),(int)pixelPt.y - (pickZone /2));
+            Point p2 = new Point((int)pixelPt.x + (pickZone / 2),(int)pixelPt.y + (pickZone / 2));
+            pickArea.Add(VD.ActiveLayOut.Render.Pixel2View(p1));
+            pickArea.Add(VD.ActiveLayOut.Render.Pixel2View(p2));
 
-            selAll.Select(RenderSelect.SelectingMode.CrossingWindowRectangle, marea);
+            selAll.Select(RenderSelect.SelectingMode.CrossingWindowRectangle, pickArea);
             selAll.ApplyFilter(flt_CPOnly);
             
             //no attributes found

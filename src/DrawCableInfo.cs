@@ -985,10 +985,10 @@ namespace VisioConverter
         public PointOnSide PointHandSide(vdFigure Fig, gPoint PtToCheck)
         {
             Box box = Fig.BoundingBox;
-            double n1, n2;
-            n1 = PtToCheck.Distance2D(new gPoint(box.UpperLeft.x, PtToCheck.y));
-            n2 = PtToCheck.Distance2D(new gPoint(box.LowerRight.x, PtToCheck.y));
-            if (n1 < n2)
+            double DistToLeft, DistToRight;
+            DistToLeft = PtToCheck.Distance2D(new gPoint(box.UpperLeft.x, PtToCheck.y));
+            DistToRight = PtToCheck.Distance2D(new gPoint(box.LowerRight.x, PtToCheck.y));
+            if (DistToLeft < DistToRight)
                 return PointOnSide.LefthandSide;
             else
                 return PointOnSide.RighthandSide;

@@ -31,7 +31,7 @@ namespace VisioConverter
         /// </summary>
         public Systems GetSystemFromInsert(vdInsert ins, vdDocument VD)
         {
-            Systems cableFromInsert = null;
+            Systems systemFromInsert = null;
 
             string locDelim = null;
             string slotDelim = null;
@@ -39,134 +39,134 @@ namespace VisioConverter
             locDelim = ModMain.WCDisplay6.GetLocationStringDelim();
             slotDelim = ModMain.WCDisplay6.GetSlotDelim();
 
-            cableFromInsert = new Systems();
+            systemFromInsert = new Systems();
             // The delimiters are set before any attribute is read, so location values are
             // interpreted with the current display settings.
-            cableFromInsert.SetLocationDelimOnEntityOnly(locDelim);
-            cableFromInsert.ElevationSlotDelimeter = slotDelim;
-            cableFromInsert.EntityType = XDataFunctions.GetWCEntity_Type((ins));
-            if (string.IsNullOrEmpty(cableFromInsert.EntityType))
+            systemFromInsert.SetLocationDelimOnEntityOnly(locDelim);
+            systemFromInsert.ElevationSlotDelimeter = slotDelim;
+            systemFromInsert.EntityType = XDataFunctions.GetWCEntity_Type((ins));
+            if (string.IsNullOrEmpty(systemFromInsert.EntityType))
             {
                 return null;
             }
-            cableFromInsert.AppID = XDataFunctions.GetWCCloseSet(ins);
-            cableFromInsert.DBRef = XDataFunctions.GetWCDB_REF_1(ins);
+            systemFromInsert.AppID = XDataFunctions.GetWCCloseSet(ins);
+            systemFromInsert.DBRef = XDataFunctions.GetWCDB_REF_1(ins);
 
             // Closed drawings use a different tag set for each entity type. Any other drawing uses
             // the generic Alias/MFR/Location tags.
-            if ((cableFromInsert.AppID.ToUpper()) == ("closed_drawing").ToUpper())
+            if ((systemFromInsert.AppID.ToUpper()) == ("closed_drawing").ToUpper())
             {
-                cableFromInsert.Sysname = SafeGetAttributeValueFromTagString(ins, "SysName");
-                cableFromInsert.Handle = ins.Handle.ToStringValue();
+                systemFromInsert.Sysname = SafeGetAttributeValueFromTagString(ins, "SysName");
+                systemFromInsert.Handle = ins.Handle.ToStringValue();
 
                 if (!string.IsNullOrEmpty(XDataFunctions.GetWCEntity_Type((ins))))
                 {
                     if ((XDataFunctions.GetWCEntity_Type((ins))) == ("EQUIPMENT") || ((XDataFunctions.GetWCEntity_Type((ins))) == ("PANEL")))
                     {
-                        cableFromInsert.Alias = SafeGetAttributeValueFromTagString(ins, "Alias");
-                        cableFromInsert.Manufacturer = SafeGetAttributeValueFromTagString(ins, "MFR");
-                        cableFromInsert.Location = SafeGetAttributeValueFromTagString(ins, "LOCATION");
-                        cableFromInsert.EquipmentName = SafeGetAttributeValueFromTagString(ins, "EquipmentName");
-                        cableFromInsert.Sysname = SafeGetAttributeValueFromTagString(ins, "SYSNAME");
-                        cableFromInsert.Handle = ins.Handle.ToStringValue();
+                        systemFromInsert.Alias = SafeGetAttributeValueFromTagString(ins, "Alias");
+                        systemFromInsert.Manufacturer = SafeGetAttributeValueFromTagString(ins, "MFR");
+                        systemFromInsert.Location = SafeGetAttributeValueFromTagString(ins, "LOCATION");
+                        systemFromInsert.EquipmentName = SafeGetAttributeValueFromTagString(ins, "EquipmentName");
+                        systemFromInsert.Sysname = SafeGetAttributeValueFromTagString(ins, "SYSNAME");
+                        systemFromInsert.Handle = ins.Handle.ToStringValue();
                     }
 
                     else if ((XDataFunctions.GetWCEntity_Type((ins))) == ("CABLE"))
                     {
-                        cableFromInsert.Alias = SafeGetAttributeValueFromTagString(ins, "CBL_ALIAS");
-                        cableFromInsert.Manufacturer = SafeGetAttributeValueFromTagString(ins, "CBL_MANUF");
-                        cableFromInsert.Location = SafeGetAttributeValueFromTagString(ins, "CBL_LOC");
-                        cableFromInsert.EquipmentName = SafeGetAttributeValueFromTagString(ins, "CABLENAME");
-                        cableFromInsert.Sysname = SafeGetAttributeValueFromTagString(ins, "CBL_NAME");
-                        cableFromInsert.Handle = ins.Handle.ToStringValue();
+                        systemFromInsert.Alias = SafeGetAttributeValueFromTagString(ins, "CBL_ALIAS");
+                        systemFromInsert.Manufacturer = SafeGetAttributeValueFromTagString(ins, "CBL_MANUF");
+                        systemFromInsert.Location = SafeGetAttributeValueFromTagString(ins, "CBL_LOC");
+                        systemFromInsert.EquipmentName = SafeGetAttributeValueFromTagString(ins, "CABLENAME");
+                        systemFromInsert.Sysname = SafeGetAttributeValueFromTagString(ins, "CBL_NAME");
+                        systemFromInsert.Handle = ins.Handle.ToStringValue();
                     }
 
                     else if ((XDataFunctions.GetWCEntity_Type((ins))) == ("TERMINATOR"))
                     {
-                        cableFromInsert.Alias = SafeGetAttributeValueFromTagString(ins, "TERM_ALIAS");
-                        cableFromInsert.Manufacturer = SafeGetAttributeValueFromTagString(ins, "TERM_MFR");
-                        cableFromInsert.Location = SafeGetAttributeValueFromTagString(ins, "TERM_LOC");
-                        cableFromInsert.EquipmentName = SafeGetAttributeValueFromTagString(ins, "TERMNAME");
-                        cableFromInsert.Sysname = SafeGetAttributeValueFromTagString(ins, "TERM_NAME");
-                        cableFromInsert.Handle = ins.Handle.ToStringValue();
+                        systemFromInsert.Alias = SafeGetAttributeValueFromTagString(ins, "TERM_ALIAS");
+                        systemFromInsert.Manufacturer = SafeGetAttributeValueFromTagString(ins, "TERM_MFR");
+                        systemFromInsert.Location = SafeGetAttributeValueFromTagString(ins, "TERM_LOC");
+                        systemFromInsert.EquipmentName = SafeGetAttributeValueFromTagString(ins, "TERMNAME");
+                        systemFromInsert.Sysname = SafeGetAttributeValueFromTagString(ins, "TERM_NAME");
+                        systemFromInsert.Handle = ins.Handle.ToStringValue();
                     }
                     else if ((XDataFunctions.GetWCEntity_Type((ins))) == ("PWSYS"))
                     {
-                        cableFromInsert.Alias = SafeGetAttributeValueFromTagString(ins, "PS_ALIAS");
-                        cableFromInsert.Manufacturer = SafeGetAttributeValueFromTagString(ins, "PS_MFR");
-                        cableFromInsert.Location = SafeGetAttributeValueFromTagString(ins, "PS_LOC");
-                        cableFromInsert.EquipmentName = SafeGetAttributeValueFromTagString(ins, "PSNAME");
-                        cableFromInsert.Sysname = SafeGetAttributeValueFromTagString(ins, "PS_NAME");
-                        cableFromInsert.Handle = ins.Handle.ToStringValue();
+                        systemFromInsert.Alias = SafeGetAttributeValueFromTagString(ins, "PS_ALIAS");
+                        systemFromInsert.Manufacturer = SafeGetAttributeValueFromTagString(ins, "PS_MFR");
+                        systemFromInsert.Location = SafeGetAttributeValueFromTagString(ins, "PS_LOC");
+                        systemFromInsert.EquipmentName = SafeGetAttributeValueFromTagString(ins, "PSNAME");
+                        systemFromInsert.Sysname = SafeGetAttributeValueFromTagString(ins, "PS_NAME");
+                        systemFromInsert.Handle = ins.Handle.ToStringValue();
                     }
 
                     else if ((XDataFunctions.GetWCEntity_Type((ins))) == ("POWER"))
                     {
-                        cableFromInsert.Alias = SafeGetAttributeValueFromTagString(ins, "P_ALIAS");
-                        cableFromInsert.Manufacturer = SafeGetAttributeValueFromTagString(ins, "P_MFR");
-                        cableFromInsert.Location = SafeGetAttributeValueFromTagString(ins, "P_LOC");
-                        cableFromInsert.EquipmentName = SafeGetAttributeValueFromTagString(ins, "PNAME");
-                        cableFromInsert.Sysname = SafeGetAttributeValueFromTagString(ins, "P_NAME");
-                        cableFromInsert.Handle = ins.Handle.ToStringValue();
+                        systemFromInsert.Alias = SafeGetAttributeValueFromTagString(ins, "P_ALIAS");
+                        systemFromInsert.Manufacturer = SafeGetAttributeValueFromTagString(ins, "P_MFR");
+                        systemFromInsert.Location = SafeGetAttributeValueFromTagString(ins, "P_LOC");
+                        systemFromInsert.EquipmentName = SafeGetAttributeValueFromTagString(ins, "PNAME");
+                        systemFromInsert.Sysname = SafeGetAttributeValueFromTagString(ins, "P_NAME");
+                        systemFromInsert.Handle = ins.Handle.ToStringValue();
                     }
 
                     else if ((XDataFunctions.GetWCEntity_Type((ins))).ToLower() == ("other".ToLower()))
                     {
-                        cableFromInsert.Alias = SafeGetAttributeValueFromTagString(ins, "O_ALIAS");
-                        cableFromInsert.Manufacturer = SafeGetAttributeValueFromTagString(ins, "O_MFR");
-                        cableFromInsert.Location = SafeGetAttributeValueFromTagString(ins, "O_LOC");
-                        cableFromInsert.EquipmentName = SafeGetAttributeValueFromTagString(ins, "ONAME");
-                        cableFromInsert.Sysname = SafeGetAttributeValueFromTagString(ins, "O_NAME");
+                        systemFromInsert.Alias = SafeGetAttributeValueFromTagString(ins, "O_ALIAS");
+                        systemFromInsert.Manufacturer = SafeGetAttributeValueFromTagString(ins, "O_MFR");
+                        systemFromInsert.Location = SafeGetAttributeValueFromTagString(ins, "O_LOC");
+                        systemFromInsert.EquipmentName = SafeGetAttributeValueFromTagString(ins, "ONAME");
+                        systemFromInsert.Sysname = SafeGetAttributeValueFromTagString(ins, "O_NAME");
 
                         // If O_NAME reads "none", the name falls back to the SYSNAME attribute. If
                         // that attribute reads "CABLENAME", the system is recorded as "UNKNOWN".
-                        if (cableFromInsert.Sysname.ToLower() == ("none".ToLower()))
+                        if (systemFromInsert.Sysname.ToLower() == ("none".ToLower()))
                         {
-                            cableFromInsert.Sysname = SafeGetAttributeValueFromTagString(ins, ("SYSNAME"));
-                            if (cableFromInsert.Sysname.ToLower() == ("CABLENAME".ToLower()))
+                            systemFromInsert.Sysname = SafeGetAttributeValueFromTagString(ins, ("SYSNAME"));
+                            if (systemFromInsert.Sysname.ToLower() == ("CABLENAME".ToLower()))
                             {
-                                cableFromInsert.Sysname = ("UNKNOWN");
+                                systemFromInsert.Sysname = ("UNKNOWN");
                             }
                         }
-                        cableFromInsert.Handle = ins.Handle.ToStringValue();
+                        systemFromInsert.Handle = ins.Handle.ToStringValue();
                     }
                 }
             }
             else
             {
-                cableFromInsert.Alias = SafeGetAttributeValueFromTagString(ins, "Alias");
-                cableFromInsert.Manufacturer = SafeGetAttributeValueFromTagString(ins, "MFR");
+                systemFromInsert.Alias = SafeGetAttributeValueFromTagString(ins, "Alias");
+                systemFromInsert.Manufacturer = SafeGetAttributeValueFromTagString(ins, "MFR");
 
                 // Both an empty MFR and the literal "n/a" fall back to the MANUF tag.
-                if (String.IsNullOrEmpty(cableFromInsert.Manufacturer) || (cableFromInsert.Manufacturer == "n/a"))
+                if (String.IsNullOrEmpty(systemFromInsert.Manufacturer) || (systemFromInsert.Manufacturer == "n/a"))
                 {
-                    cableFromInsert.Manufacturer = SafeGetAttributeValueFromTagString(ins, "MANUF");
+                    systemFromInsert.Manufacturer = SafeGetAttributeValueFromTagString(ins, "MANUF");
                 }
 
-                cableFromInsert.Location = SafeGetAttributeValueFromTagString(ins, "Location");
-                cableFromInsert.OldLocation = SafeGetAttributeValueFromTagString(ins, "oLocation");
-                cableFromInsert.OldSysName = SafeGetAttributeValueFromTagString(ins, "oSysName");
-                cableFromInsert.EquipmentName = SafeGetAttributeValueFromTagString(ins, "EquipmentName");
-                cableFromInsert.Sysname = SafeGetAttributeValueFromTagString(ins, "SysName");
-                cableFromInsert.Handle = ins.Handle.ToStringValue();
+                systemFromInsert.Location = SafeGetAttributeValueFromTagString(ins, "Location");
+                systemFromInsert.OldLocation = SafeGetAttributeValueFromTagString(ins, "oLocation");
+                systemFromInsert.OldSysName = SafeGetAttributeValueFromTagString(ins, "oSysName");
+                systemFromInsert.EquipmentName = SafeGetAttributeValueFromTagString(ins, "EquipmentName");
+                systemFromInsert.Sysname = SafeGetAttributeValueFromTagString(ins, "SysName");
+                systemFromInsert.Handle = ins.Handle.ToStringValue();
 
                 // A location such as "ROOM1-A-3" with delimiter "-" splits at the last delimiter,
                 // so i = 7, Elevation = "3" and Location = "ROOM1-A". Elevation starts one
                 // character after the match, so the split assumes a one-character delimiter.
-                if ((cableFromInsert.Location != null) && cableFromInsert.Location.Contains(locDelim))
+                if ((systemFromInsert.Location != null) && systemFromInsert.Location.Contains(locDelim))
                 {
-                    int i = cableFromInsert.Location.LastIndexOf(locDelim);
+                    int i = systemFromInsert.Location.LastIndexOf(locDelim);
                     // This must run before Location is shortened on the next line, because it
                     // reads the text after the delimiter.
-                    cableFromInsert.Elevation = cableFromInsert.Location.Substring(i + 1);
-                    cableFromInsert.Location = cableFromInsert.Location.Substring(0, i);
+                    systemFromInsert.Elevation = systemFromInsert.Location.Substring(i + 1);
+                    systemFromInsert.Location = systemFromInsert.Location.Substring(0, i);
                     // The old location read from oLocation loses its elevation the same way.
-                    if ((cableFromInsert.OldLocation != null) && cableFromInsert.OldLocation.Contains(locDelim))
-                        cableFromInsert.OldLocation = cableFromInsert.OldLocation.Substring(0, cableFromInsert.OldLocation.LastIndexOf(locDelim));
-                    cableFromInsert.OldQualifiedLocation = SafeGetAttributeValueFromTagString(ins, "ql_location");
+                    if ((systemFromInsert.OldLocation != null) && systemFromInsert.OldLocation.Contains(locDelim))
+                        systemFromInsert.OldLocation = systemFromInsert.OldLocation.Substring(0, systemFromInsert.OldLocation.LastIndexOf(locDelim));
+                    systemFromInsert.OldQualifiedLocation = SafeGetAttributeValueFromTagString(ins, "ql_location");
                 }
             }
-            return cableFromInsert;
+            return systemFromInsert;
         }
 
         public string SafeGetAttributeValueFromTagString(vdInsert ins, string tag)
@@ -222,7 +222,7 @@ namespace VisioConverter
             vdLayout currentlayout = new vdLayout();
             vdSelection cableBubbleSelection = null;
             string CableNumber = null;
-            string tempTL1 = null;
+            string cableInfoText = null;
             DrawCableInfo dci = null;
 
 
@@ -260,7 +260,7 @@ namespace VisioConverter
                     if (!string.IsNullOrEmpty(cabType))
                     {
 
-                        tempTL1 = XDataFunctions.GetWCDB_REF_4(cmpSelection[i]);
+                        cableInfoText = XDataFunctions.GetWCDB_REF_4(cmpSelection[i]);
 
 
 
@@ -330,11 +330,11 @@ namespace VisioConverter
                             // When DB_REF_4 is set, the cable number comes from the bubble text at
                             // the start grip. Otherwise it comes from loose text found near the
                             // polyline's first vertex.
-                            if (!string.IsNullOrEmpty(tempTL1))
+                            if (!string.IsNullOrEmpty(cableInfoText))
                             {
                                 vdPolyline temPl = ((vdPolyline)(cmpSelection[i]));
 
-                                dci = new DrawCableInfo(tempTL1);
+                                dci = new DrawCableInfo(cableInfoText);
 
 
                                 cableBubbleSelection = DrawCableFunctions.GetCableBubbleTexts(VD,temPl,dci, GripsToInclude.StartGrip);
